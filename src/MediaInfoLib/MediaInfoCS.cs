@@ -1,3 +1,6 @@
+using System;
+using System.Runtime.InteropServices;
+
 namespace MediaInfoLib
 {
     /// <summary>
@@ -55,5 +58,83 @@ namespace MediaInfoLib
         Other,
         Image,
         Menu
+    }
+
+    /// <summary>
+    /// Reads a media file's properties through the native MediaInfo library; App.config maps the
+    /// name "MediaInfo" to the library file for Mono. Strings go through its MediaInfoA_*
+    /// entry points, which take and return UTF-8 text.
+    /// </summary>
+    public class MediaInfo
+    {
+        [DllImport("MediaInfo")]
+        private static extern IntPtr MediaInfoA_New();
+        [DllImport("MediaInfo")]
+        private static extern void MediaInfoA_Delete(IntPtr Handle);
+        [DllImport("MediaInfo", CharSet = CharSet.Ansi)]
+        private static extern IntPtr MediaInfoA_Open(IntPtr Handle, string FileName);
+        [DllImport("MediaInfo")]
+        private static extern void MediaInfoA_Close(IntPtr Handle);
+        [DllImport("MediaInfo")]
+        private static extern IntPtr MediaInfoA_Inform(IntPtr Handle, IntPtr Reserved);
+        [DllImport("MediaInfo", CharSet = CharSet.Ansi)]
+        private static extern IntPtr MediaInfoA_Get(IntPtr Handle, IntPtr StreamKind, IntPtr StreamNumber, string Parameter, IntPtr KindOfInfo, IntPtr KindOfSearch);
+        [DllImport("MediaInfo", CharSet = CharSet.Ansi)]
+        private static extern IntPtr MediaInfoA_Option(IntPtr Handle, string Option, string Value);
+
+        // Zero when the native library could not be loaded; every call then does nothing.
+        private IntPtr Handle;
+
+        public MediaInfo()
+        {
+            try
+            {
+                Handle = MediaInfoA_New();
+            }
+            catch (Exception)
+            {
+                Handle = IntPtr.Zero;
+            }
+        }
+
+        ~MediaInfo()
+        {
+            if (Handle != IntPtr.Zero)
+                MediaInfoA_Delete(Handle);
+        }
+
+        public int Open(string FileName)
+        {
+            if (Handle == IntPtr.Zero)
+                return 0;
+            return (int)MediaInfoA_Open(Handle, FileName);
+        }
+
+        public void Close()
+        {
+            if (Handle != IntPtr.Zero)
+                MediaInfoA_Close(Handle);
+        }
+
+        public string Inform()
+        {
+            if (Handle == IntPtr.Zero)
+                return "";
+            return Marshal.PtrToStringAnsi(MediaInfoA_Inform(Handle, IntPtr.Zero));
+        }
+
+        public string Get(StreamKind StreamKind, int StreamNumber, string Parameter)
+        {
+            if (Handle == IntPtr.Zero)
+                return "";
+            return Marshal.PtrToStringAnsi(MediaInfoA_Get(Handle, (IntPtr)StreamKind, (IntPtr)StreamNumber, Parameter, (IntPtr)InfoKind.Text, (IntPtr)InfoKind.Name));
+        }
+
+        public string Option(string Option, string Value)
+        {
+            if (Handle == IntPtr.Zero)
+                return "Unable to load MediaInfo library";
+            return Marshal.PtrToStringAnsi(MediaInfoA_Option(Handle, Option, Value));
+        }
     }
 };
