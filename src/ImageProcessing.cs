@@ -47,7 +47,7 @@ namespace AuraCapturer
 
 
             bmpRect = new Rectangle(0, 0, input_bmp.Width, input_bmp.Height);
-            bmpData = input_bmp.LockBits(bmpRect, ImageLockMode.ReadOnly, input_bmp.PixelFormat);
+            bmpData = input_bmp.LockBits(bmpRect, ImageLockMode.ReadWrite, input_bmp.PixelFormat);
             ptr = bmpData.Scan0;
             // Row length in bytes, rounded up to a multiple of 4. For example, width 5 at 3 bytes
             // per pixel gives 15, which becomes 16.
