@@ -373,9 +373,9 @@ namespace AuraCapturer
                 Result_Bitmap.Dispose();
                 Result_Bitmap = null;
             }
-            // 24 bits per pixel, no alpha, so the bitmap has no alpha of its own and blending
-            // transparency comes only from the colour matrix in ShowResultOverlay.
-            Result_Bitmap = new Bitmap(Width_Working, Height_Working, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            // 32 bits per pixel with no alpha of its own, so blending transparency comes only from
+            // the colour matrix in ShowResultOverlay, which GDI+ applies to 32bpp sources only.
+            Result_Bitmap = new Bitmap(Width_Working, Height_Working, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             // Result_Array matches the working frame one-to-one with Result_Bitmap, indexed as x +
             // y * Width_Working.
             Array.Resize(ref Result_Array, Width_Working * Height_Working);

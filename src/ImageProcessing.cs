@@ -140,7 +140,7 @@ namespace AuraCapturer
 
 
             bmpRect = new Rectangle(0, 0, input_bmp.Width, input_bmp.Height);
-            bmpData = input_bmp.LockBits(bmpRect, ImageLockMode.ReadOnly, input_bmp.PixelFormat);
+            bmpData = input_bmp.LockBits(bmpRect, ImageLockMode.ReadWrite, input_bmp.PixelFormat);
             ptr = bmpData.Scan0;
             totalInBytes = (((bmpData.Width * comp) + 3) / 4) * 4 * bmpData.Height;
             bmp = new byte[totalInBytes];
