@@ -873,9 +873,8 @@ namespace AuraCapturer
                 {
                     if (File.Exists(TmpFileName))
                     {
-                        // GetAccessControl throws if the file cannot be accessed, which sends that
-                        // index to the catch before Delete is tried.
-                        File.GetAccessControl(TmpFileName);
+                        // Delete throws if the file cannot be deleted, which sends that index to
+                        // the catch.
                         File.Delete(TmpFileName);
                         i++;
                     }
