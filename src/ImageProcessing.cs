@@ -436,7 +436,7 @@ namespace AuraCapturer
                     workingArray[i + y * width] = sum / kernelsize;
                     sum += Array[i + (kernelsize / 2) + y * width];
                     // debug for NaN
-                    int term = Math.Max(0, i - (kernelsize / 2) + 1);
+                    int term = Math.Max(0, i - (kernelsize - kernelsize / 2));
 
                     sum -= Array[term + y * width];
 
@@ -448,7 +448,7 @@ namespace AuraCapturer
                     // Trailing outputs shrink the divisor. With kernelsize 50 it runs from 50 at i
                     // = width - 25 down to 26 at the last column.
                     workingArray[i + y * width] = sum / (kernelsize - (i - width + (kernelsize / 2)));
-                    sum -= Array[i - (kernelsize / 2) + 1 + y * width];
+                    sum -= Array[i - (kernelsize - kernelsize / 2) + y * width];
                 }
             }
 
@@ -480,7 +480,7 @@ namespace AuraCapturer
                     sum += workingArray[x + (i + (kernelsize / 2)) * width];
 
                     // debug for NaN
-                    int term = Math.Max(0, i - (kernelsize / 2) + 1);
+                    int term = Math.Max(0, i - (kernelsize - kernelsize / 2));
 
                     sum -= workingArray[x + term * width];
                 }
@@ -489,7 +489,7 @@ namespace AuraCapturer
                 for (int i = (height - (kernelsize / 2)); i < height; i++)
                 {
                     Array[x + i * width] = sum / (kernelsize - (i - height + (kernelsize / 2)));
-                    sum -= workingArray[x + (i - (kernelsize / 2) + 1) * width];
+                    sum -= workingArray[x + (i - (kernelsize - kernelsize / 2)) * width];
                 }
             }
 
