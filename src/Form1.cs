@@ -939,6 +939,7 @@ namespace AuraCapturer
             {
                 ProcessWithinROI();
                 ImageStatus = IMAGE_STATUS.IMG_PROCESSED;
+                ShowStatus();
                 pictureBox_Image1.Invalidate();
                 bProcessing = false;
                 Cursor = Cursors.Default;
@@ -1829,6 +1830,7 @@ namespace AuraCapturer
                     // and so is the Process button.
                     ROI_Centre = ROI_Centre_0;
                     ImageStatus = IMAGE_STATUS.IMG_PROCESSED;
+                    ShowStatus();
                     button_Process.Text = "Process";
                     button_Process.Refresh();
                     this.Cursor = Cursors.Default;
