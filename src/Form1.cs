@@ -374,7 +374,8 @@ namespace AuraCapturer
                 Result_Bitmap = null;
             }
             // 32 bits per pixel with no alpha of its own, so blending transparency comes only from
-            // the colour matrix in ShowResultOverlay, which GDI+ applies to 32bpp sources only.
+            // the colour matrix in ShowResultOverlay; Mono's libgdiplus applies a colour matrix's
+            // alpha to 32bpp sources only.
             Result_Bitmap = new Bitmap(Width_Working, Height_Working, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             // Result_Array matches the working frame one-to-one with Result_Bitmap, indexed as x +
             // y * Width_Working.

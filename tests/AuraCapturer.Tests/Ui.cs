@@ -115,7 +115,8 @@ static class Ui
     }
 
     /// <summary>
-    /// The dialog object (MessageBox form, FileDialog or ColorDialog) behind a modal form.
+    /// A private field of Mono's dialogs: the dialog behind a modal form ("owner"), its controls,
+    /// or a message box's text ("msgbox_text").
     /// </summary>
     public static object Field(object owner, string name)
     {
