@@ -97,9 +97,10 @@ namespace AuraCapturer
         public int FindNearest(int t, int n, int[] founds, double[] dists)
         {
             int j2 = 0;
+            int nfound = 0;
             int j1 = (int)(series[n] % BOX);
-            // Uses offset m here, while InitBoxSearch binned with m - 1.
-            int j2n = (int)(series[n + m] % BOX);
+            // The same lag m - 1 that InitBoxSearch binned with.
+            int j2n = (int)(series[n + m - 1] % BOX);
             int j1_mod, j2n_mod, begin, end, j3_mod, j3;
             int inn = m;
             double distf = 0.0;
@@ -114,8 +115,10 @@ namespace AuraCapturer
                         {
                             /* index of first member */
                             begin = jh[j1_mod][j2n_mod];
+                            // The run ends where the next box in row-major order starts; the
+                            // last box's run ends at blength.
                             end = (j2n_mod + 1 == BOX) ?
-                                blength - 1 : jh[j1_mod][j2n_mod + 1];
+                                (j1_mod + 1 == BOX ? blength : jh[j1_mod + 1][0]) : jh[j1_mod][j2n_mod + 1];
                             for (j2 = begin; j2 < end; j2++)
                             {
                                 j3 = jpntr[j2];
@@ -132,10 +135,8 @@ namespace AuraCapturer
                                     }
                                     if (distf < 1.0)
                                     {
-                                        // The store index is the same j2 that walks the box run,
-                                        // so results are written at the run position, not from 0.
-                                        dists[j2++] = System.Math.Sqrt(distf);
-                                        founds[j2 - 1] = j3;
+                                        dists[nfound] = System.Math.Sqrt(distf);
+                                        founds[nfound++] = j3;
                                     }
                                 }
                             }
@@ -143,7 +144,7 @@ namespace AuraCapturer
                     }
                 }
             }
-            return j2;
+            return nfound;
         }
 
     }
@@ -193,9 +194,8 @@ namespace AuraCapturer
             if (NbOfFrames < 2)
                 return Result;
 
-            // Uses the shifted and scaled mean, so deviations are measured from that value, not
-            // from the raw mean.
-            Mean = GetMean(Working_Array, firstindex, ROIarea, NbOfFrames, Add_param, Mult_param);
+            // Deviations are measured from the raw mean; the shift and scale apply to the result.
+            Mean = GetMean(Working_Array, firstindex, ROIarea, NbOfFrames, 0.0, 1.0);
             for (int j = 0; j < NbOfFrames; j++)
             {
                 Temp = Mean - Working_Array[firstindex + (j * ROIarea)];
@@ -223,12 +223,13 @@ namespace AuraCapturer
             if (NbOfFrames < 2)
                 return Result;
 
-            // The variance already comes shifted, scaled and clamped, and the shift and scale are
-            // applied again here.
-            Result = System.Math.Sqrt(GetVariance(Working_Array, firstindex, ROIarea, NbOfFrames, Add_param, Mult_param));
+            // The variance of the scaled values is Mult_param squared times the raw one, so its
+            // square root is already scaled, and the variance's clamp to 1 only cuts deviations
+            // that the clamp below cuts anyway, for a shift of 0 or more. The shift is scaled to
+            // match.
+            Result = System.Math.Sqrt(GetVariance(Working_Array, firstindex, ROIarea, NbOfFrames, 0.0, Mult_param * Mult_param));
 
-            Result += Add_param;
-            Result *= Mult_param;
+            Result += Add_param * Mult_param;
             if (Result < 0.0)
                 Result = 0.0;
             else if (Result > 1.0)
@@ -262,15 +263,16 @@ namespace AuraCapturer
 
             count = 0;
             k = 0;
-            // Stops after the bucket that takes the count to at least N/2, and k is then one past
-            // it. E.g. values 10,10,20 with N 3: bucket 10 makes count 2 ≥ 1, so k = 11.
-            while (count < (NbOfFrames / 2))
+            // Stops after the bucket that takes the count to at least half of N, rounded up, and k
+            // is then one past it. E.g. values 10,10,20 with N 3: bucket 10 makes count 2 >= 2, so
+            // k = 11 and the median is 10; with an even N it is the lower of the two middle values.
+            while (count < ((NbOfFrames + 1) / 2))
             {
                 count += (int)buckets[k];
                 k++;
             }
 
-            Result = (double)k;
+            Result = (double)(k - 1);
 
             Result += Add_param;
             Result *= Mult_param;
@@ -388,8 +390,8 @@ namespace AuraCapturer
                     Result += sum;
                 }
 
-            // Divides by (cells - 2)(cells - 1); three cells leaves a zero divisor.
-            Result /= ((cells - 2.0) * (cells - 1.0));
+            // Divides by the number of pairs, cells (cells - 1) / 2, or by 1 when there is none.
+            Result /= System.Math.Max(1.0, cells * (cells - 1.0) / 2.0);
 
             Result += Add_param;
             Result *= Mult_param;
@@ -420,7 +422,7 @@ namespace AuraCapturer
             double temp_nn;
             
             Result = 0.0;
-            if (NbOfFrames < 2)
+            if (NbOfFrames < 2 || NbOfFrames < embedding_dim + 1)
                 return Result;
 
             series = new double[NbOfFrames];
@@ -430,8 +432,8 @@ namespace AuraCapturer
                 series[k] = Working_Array[firstindex + (k * ROIarea)];
             }
             
-            // Number of points searched, e.g. 10 frames and dimension 3 give 6; it must be
-            // positive or the arrays cannot be built.
+            // Number of points searched, e.g. 10 frames and dimension 3 give 6; a history too
+            // short for it returned 0 above, as the arrays cannot have a negative size.
             numb = NbOfFrames - embedding_dim - 1;
             trial = 0;
             nume = 0;
@@ -448,7 +450,8 @@ namespace AuraCapturer
 
             thresh = 0.0;
             max_neighbors = 0;
-            tlag = 0;
+            // The next dimension's coordinate, one past the embedding_dim compared so far.
+            tlag = embedding_dim;
 
             for (int k = 0; k < numb; k++)
             {
@@ -462,18 +465,17 @@ namespace AuraCapturer
                 {
                     distance = dists[k2] * dists[k2];
                     temp_nn = series[k + tlag] - series[found[k2] + tlag];
-                    // Ratio of the squared distance in the next dimension to the squared distance
-                    // now; with thresh 0 any neighbour with a positive distance counts.
-                    distance = (distance + temp_nn * temp_nn) / distance;
-                    if (distance > thresh)
+                    // False when the squared step in the next dimension exceeds thresh times the
+                    // squared distance now, compared without dividing, so that neighbours at
+                    // distance 0 count; with thresh 0 any step counts.
+                    if (temp_nn * temp_nn > thresh * distance)
                         trial++;
                 }
                 nume = nume + max_neighbors;
             }
 
-            // The result is the total neighbour count divided by the frame count squared; trial is
-            // not used.
-            avg_false_nn = ((double)nume);
+            // The result is the false-neighbour count divided by the frame count squared.
+            avg_false_nn = ((double)trial);
             avg_false_nn = avg_false_nn / NbOfFrames;
             avg_false_nn = avg_false_nn / NbOfFrames;
 
@@ -500,7 +502,7 @@ namespace AuraCapturer
             double temp_nn;
 
             Result = 0.0;
-            if (NbOfFrames < 2)
+            if (NbOfFrames < 2 || NbOfFrames < embedding_dim + 1)
                 return Result;
 
             series = new double[NbOfFrames];
@@ -526,7 +528,8 @@ namespace AuraCapturer
 
             thresh = 0.0;
             max_neighbors = 0;
-            tlag = 0;
+            // The next dimension's coordinate, one past the embedding_dim compared so far.
+            tlag = embedding_dim;
 
             for (int k = 0; k < numb; k++)
             {
@@ -538,8 +541,7 @@ namespace AuraCapturer
                 {
                     distance = dists[k2] * dists[k2];
                     temp_nn = series[k + tlag] - series[found[k2] + tlag];
-                    distance = (distance + temp_nn * temp_nn) / distance;
-                    if (distance > thresh)
+                    if (temp_nn * temp_nn > thresh * distance)
                         trial++;
                 }
                 nume = nume + max_neighbors;

@@ -41,14 +41,21 @@ public class FeatureTests
         Assert.Equal(1, features.GetStdDeviation(b, 1, 2, 4, 0, 1));
 
         Assert.Equal(190, features.GetRange(Buffer(10, 200, 50), 1, 2, 3, 0, 1));
+
+        // The shift and scale act once, on the statistic: deviations are taken from the raw mean,
+        // and the deviation is not cut by the variance's clamp.
+        Assert.Equal((0.05 / 3 + 0.1) * 2, features.GetVariance(small, 1, 2, 4, 0.1, 2), 12);
+        Assert.Equal(Math.Sqrt(500.0 / 3) / 255, features.GetStdDeviation(b, 1, 2, 4, 0, 1 / 255.0), 12);
     }
 
     [Fact]
     public void MedianAndModeCountGreyLevels()
     {
-        // The median stops one past the bucket that reaches half the count.
-        Assert.Equal(11, features.GetMedian(Buffer(10, 10, 20), 1, 2, 3, 0, 1));
-        Assert.Equal(8, features.GetMedian(Buffer(9, 5, 11, 7), 1, 2, 4, 0, 1));
+        // The middle grey level, the lower one for an even count.
+        Assert.Equal(10, features.GetMedian(Buffer(10, 10, 20), 1, 2, 3, 0, 1));
+        Assert.Equal(20, features.GetMedian(Buffer(30, 10, 20), 1, 2, 3, 0, 1));
+        Assert.Equal(7, features.GetMedian(Buffer(9, 5, 11, 7), 1, 2, 4, 0, 1));
+        Assert.Equal(42, features.GetMedian(Buffer(42), 1, 2, 1, 0, 1));
         Assert.Equal(7, features.GetMode(Buffer(3, 7, 7, 9), 1, 2, 4, 0, 1));
         // A tie keeps the lowest grey level.
         Assert.Equal(3, features.GetMode(Buffer(9, 7, 3, 7, 3), 1, 2, 5, 0, 1));
@@ -67,16 +74,21 @@ public class FeatureTests
         Assert.Equal(0, features.GetSampleCorrelationIntegral(one, 1, 2, 1, 0, 1, 1));
         Assert.Equal(0, features.GetFalseNeighbours(one, 1, 2, 1, 0, 1, 1));
         Assert.Equal(0, features.GetFractionOfFalseNeighbours(one, 1, 2, 1, 0, 1, 1));
+        // Fewer frames than the embedding dimension needs.
+        Assert.Equal(0, features.GetFalseNeighbours(Buffer(5, 6, 7), 1, 2, 3, 0, 1, 4));
+        Assert.Equal(0, features.GetFractionOfFalseNeighbours(Buffer(5, 6, 7), 1, 2, 3, 0, 1, 4));
         Assert.Equal(0, features.GetPower(new double[0], new double[0], 0, 0, 1));
     }
 
     [Fact]
     public void SampleCorrelationIntegralSumsSquaredDistancesOfDelayVectors()
     {
-        // Dimension 1: six pairs, four of them 0.5 apart, over (4 - 2) * (4 - 1).
+        // Dimension 1: six pairs, four of them 0.5 apart, over the six pairs.
         Assert.Equal(1.0 / 6, features.GetSampleCorrelationIntegral(Buffer(0, 0.5, 0, 0.5), 1, 2, 4, 0, 1, 1), 12);
         // Dimension 2: delay vectors (0,0.5) (0.5,0) (0,0.5), so two pairs at 0.5 and one at 0.
-        Assert.Equal(1.0 / 2, features.GetSampleCorrelationIntegral(Buffer(0, 0.5, 0, 0.5), 1, 2, 4, 0, 1, 2), 12);
+        Assert.Equal(1.0 / 3, features.GetSampleCorrelationIntegral(Buffer(0, 0.5, 0, 0.5), 1, 2, 4, 0, 1, 2), 12);
+        // Two delay vectors make one pair.
+        Assert.Equal(0.5, features.GetSampleCorrelationIntegral(Buffer(0, 0.5, 0), 1, 2, 3, 0, 1, 2), 12);
         Assert.Equal(0, features.GetSampleCorrelationIntegral(Buffer(7, 7, 7, 7, 7), 1, 2, 5, 0, 1, 2));
     }
 
@@ -85,11 +97,15 @@ public class FeatureTests
     {
         // A flat history: every point has neighbours, none of them false.
         double[] flat = Buffer(5, 5, 5, 5, 5, 5, 5, 5, 5, 5);
-        Assert.True(features.GetFalseNeighbours(flat, 1, 2, 10, 0, 1, 2) > 0);
+        Assert.Equal(0, features.GetFalseNeighbours(flat, 1, 2, 10, 0, 1, 2));
         Assert.Equal(0, features.GetFractionOfFalseNeighbours(flat, 1, 2, 10, 0, 1, 2));
-        // Neighbours that part in the next dimension are false.
-        double[] parting = Buffer(5, 5.1, 5, 5.9, 5, 5.1, 5, 5.9, 5, 5.1, 5, 5.9);
-        Assert.True(features.GetFractionOfFalseNeighbours(parting, 1, 2, 12, 0, 1, 2) > 0);
+        // Grey levels in dimension 1: the 10s at 0, 2, 4 and 6 are neighbours, and those followed
+        // by 20 and 30 part; the 20s are all followed by 10. 6 of 18 neighbours are false.
+        double[] grey = Buffer(10, 20, 10, 20, 10, 30, 10, 20, 10, 20);
+        Assert.Equal(6.0 / 18, features.GetFractionOfFalseNeighbours(grey, 1, 2, 10, 0, 1, 1), 12);
+        Assert.Equal(6.0 / 100, features.GetFalseNeighbours(grey, 1, 2, 10, 0, 1, 1), 12);
+        // Grey level 99 falls in the last box: 4 of its 6 neighbours are false, and the 10s agree.
+        Assert.Equal(4.0 / 8, features.GetFractionOfFalseNeighbours(Buffer(99, 10, 99, 20, 99, 10, 99, 10), 1, 2, 8, 0, 1, 1), 12);
         // With a single point to search nothing is found: the fraction is -1.
         Assert.Equal(-1, features.GetFractionOfFalseNeighbours(Buffer(5, 6, 7, 8), 1, 2, 4, 0, 1, 2));
         Assert.Equal(0, features.GetFalseNeighbours(Buffer(5, 6, 7, 8), 1, 2, 4, 0, 1, 2));
