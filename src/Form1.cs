@@ -502,14 +502,14 @@ namespace AuraCapturer
             if (ret != "")
             {
                 ret = MI.Get(StreamKind.General, 0, "FrameCount");
-                // Convert.ToInt16 accepts only values up to 32767, so larger frame counts or sizes
-                // throw here. An empty field also throws.
-                NumberOfFrames = Convert.ToInt16(ret);
+                // An empty or unreadable field gives 0, so a movie without a frame count is
+                // accepted but then refused by the Load button.
+                int.TryParse(ret, out NumberOfFrames);
 
                 ret = MI.Get(StreamKind.Video, 0, "Width");
-                Width_Original = Convert.ToInt16(ret);
+                int.TryParse(ret, out Width_Original);
                 ret = MI.Get(StreamKind.Video, 0, "Height");
-                Height_Original = Convert.ToInt16(ret);
+                int.TryParse(ret, out Height_Original);
             }
             MI.Close();
             return true;
@@ -795,6 +795,7 @@ namespace AuraCapturer
             Graphics g1 = e.Graphics;
             SolidBrush brushWhite = new SolidBrush(Color.FloralWhite);
             g1.FillRectangle(brushWhite, 0, 0, pictureBox_FirstLast.Size.Width - 1, pictureBox_FirstLast.Size.Height - 1);
+            brushWhite.Dispose();
             // With no interval set, only the background is painted.
             if (FirstFrame == -1 || LastFrame == -1)
             {
@@ -808,6 +809,7 @@ namespace AuraCapturer
 
             SolidBrush brushGreen = new SolidBrush(Color.DarkGreen);
             g1.FillRectangle(brushGreen, x0, 0, x1 - x0 + 1, pictureBox_FirstLast.Size.Height - 1);
+            brushGreen.Dispose();
         }
         //--------------------------------------------------------------- 
         public void ShowCurrentFrame()
@@ -822,6 +824,7 @@ namespace AuraCapturer
             if (Current_bitmap != null)
             {
                 Current_bitmap.Dispose();
+                Current_bitmap = null;
             }
             // An out-of-range frame leaves the picture box empty.
             if (CurrentFrame == -1 || CurrentFrame > NumberOfLoadedFrames - 1)
@@ -1013,12 +1016,12 @@ namespace AuraCapturer
             // FFT length is the largest power of two not exceeding LastFrame - FirstFrame, and
             // nPower is its base-2 exponent. For example, frames 0..100 give a span of 100, so
             // nNFrames = 64 and nPower = 6. Only the first nNFrames frames of the interval enter
-            // the transform, and the span must be at least 1.
+            // the transform. A span of 0 keeps one frame and nPower 0.
             if (feature == 9)
             {
                 nPower = 16;
                 nNFrames = 65536;
-                while (nNFrames > LastFrame - FirstFrame)
+                while (nNFrames > LastFrame - FirstFrame && nPower > 0)
                 {
                     nNFrames >>= 1;
                     nPower--;
@@ -1225,7 +1228,9 @@ namespace AuraCapturer
                             {
                                 continue;
                             }
-                            if ( Mask_Array[i + j * Width_Working] > 0)
+                            // The mask stays empty when it could not be built, and then nothing
+                            // is masked or weighted by distance.
+                            if (Mask_Array.Length != 0 && Mask_Array[i + j * Width_Working] > 0)
                             {
                                 continue;
                             }
@@ -1235,11 +1240,11 @@ namespace AuraCapturer
                             r = value * r0;
                             g = value * g0;
                             b = value * b0;
-                            if (bRedDistance || bGreenDistance || bBlueDistance)
+                            if (Distance_Array.Length != 0 && (bRedDistance || bGreenDistance || bBlueDistance))
                             {
                                 // Distance_Array must have the same size as Mask_Array.
                                 // DetectPerson fills both together, and this indexes it whenever
-                                // distance weighting is on.
+                                // distance weighting is on and the array is filled.
                                 double dist = Distance_Array[i + j * Width_Working];
                                 if (bRedDistance)
                                 {
@@ -1286,8 +1291,9 @@ namespace AuraCapturer
                                 }
                             }
 
-                            // Values above 255 are capped, since Color.FromArgb accepts only
-                            // 0..255 per channel.
+                            // Values above 255 are capped, and negative ones, such as the -1 of a
+                            // fraction of false neighbours with no neighbours, become 0, since
+                            // Color.FromArgb accepts only 0..255 per channel.
                             if (r > 255)
                             {
                                 r = 255;
@@ -1300,7 +1306,7 @@ namespace AuraCapturer
                             {
                                 b = 255;
                             }
-                            Color col = Color.FromArgb(255, (int)r, (int)g, (int)b);
+                            Color col = Color.FromArgb(255, (int)Math.Max(0, r), (int)Math.Max(0, g), (int)Math.Max(0, b));
                             Result_Bitmap.SetPixel(i, j, col);
                         }
                     }
@@ -1337,7 +1343,7 @@ namespace AuraCapturer
                         {
                             b = 255;
                         }
-                        Color col = Color.FromArgb(255, (int)r, (int)g, (int)b);
+                        Color col = Color.FromArgb(255, (int)Math.Max(0, r), (int)Math.Max(0, g), (int)Math.Max(0, b));
                         Result_Bitmap.SetPixel(i, j, col);
                     }
                 }
@@ -1383,7 +1389,10 @@ namespace AuraCapturer
             {
                 PaintAddOnsOverImage(g, tmpBitmap.Width, tmpBitmap.Height);
             }
-            tmpBitmap.Save(resultsFileDialog.FileName);
+            // The file's extension chooses the encoding; any other extension gets png.
+            string ext = Path.GetExtension(resultsFileDialog.FileName).ToLower();
+            ImageFormat format = (ext == ".jpg" || ext == ".jpeg") ? ImageFormat.Jpeg : (ext == ".bmp") ? ImageFormat.Bmp : (ext == ".tif" || ext == ".tiff") ? ImageFormat.Tiff : ImageFormat.Png;
+            tmpBitmap.Save(resultsFileDialog.FileName, format);
             tmpBitmap.Dispose();
             bSaving = false;
         }
@@ -1599,6 +1608,7 @@ namespace AuraCapturer
                 //  "Part of the source image to use in the destination":
                 0, 0, Result_Bitmap.Width, Result_Bitmap.Height,
                 GraphicsUnit.Pixel, imageAttributes);
+                imageAttributes.Dispose();
             }
         }
         //--------------------------------------------------------------- 
@@ -1978,9 +1988,9 @@ namespace AuraCapturer
         //---------------------------------------------------------------
         private void button1_Click(object sender, EventArgs e)
         {
-            // An empty Working_Array means nothing has been processed since start, so there is
-            // nothing to smooth yet.
-            if (Working_Array.Length == 0)
+            // An empty Working_Array means nothing has been processed since start, and an empty
+            // Result_Array that the frames were dropped; either way there is nothing to smooth.
+            if (Working_Array.Length == 0 || Result_Array.Length == 0)
             {
                 return;
             }

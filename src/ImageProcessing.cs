@@ -364,7 +364,8 @@ namespace AuraCapturer
         /// <summary>
         /// Only the upper half of the rows is processed. A run of 255 values gets a linear ramp
         /// when it has a non-255 pixel on both sides. The ramp starts at the value at start and
-        /// steps by (right - left) / max(1, x - start - 1). Runs touching either row end stay 255.
+        /// steps by (right - left) / (x + 1 - start), so it reaches the right-hand value at x + 1.
+        /// Runs touching either row end stay 255.
         /// </summary>
         public void FillGaps(double[] Distance_Array, int width, int height)
         {
@@ -381,7 +382,7 @@ namespace AuraCapturer
                             // gap found, fill
                             double left = Distance_Array[start + y * width];
                             double right = Distance_Array[x + 1 + y * width];
-                            double length = (double)Math.Max(1, x - start - 1);
+                            double length = (double)Math.Max(1, x + 1 - start);
                             double step = (right - left) / length;
                             for (int x2 = start; x2 < x + 1; x2++)
                             {
@@ -425,8 +426,9 @@ namespace AuraCapturer
                 // fill first values
                 for (int i = 0; i < kernelsize - (kernelsize / 2); i++)
                 {
-                    // divide by kernelsize always because it always filled with zeros
-                    workingArray[i + y * width] = (sum / ((kernelsize / 2) + i));
+                    // Divides by the count of entries summed so far; with kernel 1 the first has
+                    // none and gets 0 instead of 0 / 0.
+                    workingArray[i + y * width] = (sum / Math.Max(1, (kernelsize / 2) + i));
                     sum += Array[i + (kernelsize / 2) + y * width];
                 }
 
@@ -468,8 +470,8 @@ namespace AuraCapturer
                 // fill first values
                 for (int i = 0; i < kernelsize - (kernelsize / 2); i++)
                 {
-                    // divide by kernelsize always because it always filled with zeros
-                    Array[x + i * width] = (sum / ((kernelsize / 2) + i));
+                    // Divides by the count of entries summed so far, at least 1 as above.
+                    Array[x + i * width] = (sum / Math.Max(1, (kernelsize / 2) + i));
                     sum += workingArray[x + (i + (kernelsize / 2)) * width];
                 }
 
@@ -543,7 +545,7 @@ namespace AuraCapturer
             for (int i = (length - (kernelsize / 2)); i < length; i++)
             {
                 vector[i] = sum / (kernelsize - (i - length + (kernelsize / 2)));
-                sum -= workingArray[i - (kernelsize / 2) + 1];
+                sum -= workingArray[i - (kernelsize / 2)];
             }
         }
 

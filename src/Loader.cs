@@ -111,6 +111,9 @@ namespace AuraCapturer
                     axWindowsMediaPlayer1.Ctlcontrols.pause();
                     control.step(1);
                     axWindowsMediaPlayer1.Show();
+                    // Windowless video is drawn when its host paints, and this loop pumps no
+                    // messages, so the stepped frame is painted now, before the screen is copied.
+                    axWindowsMediaPlayer1.Refresh();
                     bmpGraphics.CopyFromScreen(axWindowsMediaPlayer1.PointToScreen(new Point(0, 0)).X,
                         axWindowsMediaPlayer1.PointToScreen(new Point(0, 0)).Y, 0, 0, s);
 

@@ -2,8 +2,9 @@
 // which exists only on Windows. It holds only what Loader uses. It shows the real frames of the
 // movie in URL: Debian's ffmpeg decodes them to raw frames at the control's client size, read
 // from a pipe, and ffprobe gives the frame rate. The player never runs on its own: it shows the
-// frame at currentPosition, and step(n) moves n frames on and repaints at once; at the end of the
-// movie it stays on the last frame.
+// frame at currentPosition, and step(n) moves n frames on; at the end of the movie it stays on the
+// last frame. As windowless video does, a new frame only invalidates the control, and it shows
+// when the window next paints.
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -84,7 +85,7 @@ namespace AxWMPLib
             info.RedirectStandardOutput = true;
             decoder = Process.Start(info);
             ReadFrame();
-            Refresh();
+            Invalidate();
         }
 
         // Reads the next raw frame from the decoder; false at the end of the movie, and the last
@@ -124,7 +125,7 @@ namespace AxWMPLib
                 if (frameRate > 0)
                     position += 1.0 / frameRate;
             }
-            Refresh();
+            Invalidate();
         }
 
         private static int ReadFrameRate(string file)

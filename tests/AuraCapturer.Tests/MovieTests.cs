@@ -30,6 +30,10 @@ public class MovieTests
             Assert.Equal("( 80, 60 ) ", Ui.Text(form, "textBox_Working_Size"));
             Assert.Equal("Filename given", Ui.Text(form, "textBox_Status"));
             Assert.Equal(Color.Black, Ui.Find<TextBox>(form, "textBox_FileName").ForeColor);
+
+            // More frames than a 16-bit number holds.
+            Ui.Find<TextBox>(form, "textBox_FileName").Text = Ui.Movie("color=c=gray:size=16x16:rate=1000", 33000);
+            Assert.Equal("33000", Ui.Text(form, "textBox_NumberOfFrames"));
         }
     }
 
@@ -170,6 +174,14 @@ public class MovieTests
             Ui.Raise(slider, "OnScroll", EventArgs.Empty);
             Assert.Equal(7, Form1.CurrentFrame);
             Assert.Equal("7", Ui.Text(form, "textBox_CurrentFrame"));
+
+            // A frame whose file is gone shows nothing, and the picture still takes clicks.
+            File.Delete(Ui.Frame(3));
+            slider.Value = 3;
+            Ui.Raise(slider, "OnScroll", EventArgs.Empty);
+            PictureBox picture = Ui.Find<PictureBox>(form, "pictureBox_Image1");
+            Assert.Null(picture.Image);
+            Ui.Raise(picture, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
 
             // Play loops over the processed interval, 5 to 8 here.
             slider.Value = 5;

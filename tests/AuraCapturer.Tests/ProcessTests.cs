@@ -152,6 +152,20 @@ public class ProcessTests
             Ui.Click(form, "button_Process");
             Assert.Equal(0, At(40, 40));
             Assert.True(At(30, 40) > 0.9);
+
+            // A mask that cannot be rebuilt, for want of the current frame's file, masks nothing.
+            CheckBox detect = Ui.Find<CheckBox>(form, "checkBox_DetectPerson");
+            Ui.Raise(detect, "OnClick", EventArgs.Empty);
+            Ui.Raise(detect, "OnClick", EventArgs.Empty);
+            File.Delete(Ui.Frame(0));
+            Ui.Click(form, "button_Process");
+            Assert.Empty(Form1.Mask_Array);
+            Assert.True(At(40, 40) > 0);
+
+            // A run of 255s between two distances becomes a straight ramp from one to the other.
+            double[] rows = { 0, 255, 255, 255, 40, 0, 0, 0, 0, 0 };
+            new ImageProcessing().FillGaps(rows, 5, 2);
+            Assert.Equal(new double[] { 0, 10, 20, 30, 40 }, rows.Take(5));
         }
     }
 
@@ -198,6 +212,20 @@ public class ProcessTests
     }
 
     [Fact]
+    public void PixelsWithoutNeighboursShowBlack()
+    {
+        using (Form1 form = Loaded(moving, false))
+        {
+            SelectFeature(form, 8);
+            Ui.Click(form, "button_Process");
+            Assert.Equal("Image processed", Ui.Text(form, "textBox_Status"));
+            int alone = Array.IndexOf(Form1.Result_Array, -1.0);
+            Assert.True(alone >= 0);
+            Assert.Equal(Color.Black.ToArgb(), Form1.Result_Bitmap.GetPixel(alone % 80, alone / 80).ToArgb());
+        }
+    }
+
+    [Fact]
     public void PowerOfFftIsTheMeanPowerOfThePixelHistory()
     {
         using (Form1 form = Loaded(moving, false))
@@ -209,6 +237,13 @@ public class ProcessTests
             // LastFrame - FirstFrame is 17, so the transform takes the first 16 frames.
             foreach (Point p in new[] { new Point(40, 30), new Point(30, 20) })
                 Assert.Equal(History(p.X, p.Y, 2, 17).Select(v => (v / 255) * (v / 255)).Average(), At(p.X, p.Y), 9);
+
+            // An interval of one frame takes that frame alone.
+            Ui.Click(form, "button_SetLastFrame");
+            Ui.Click(form, "button_Process");
+            double grey = History(40, 30, 2, 2)[0] / 255;
+            Assert.True(grey > 0);
+            Assert.Equal(grey * grey, At(40, 30), 9);
         }
     }
 
@@ -351,6 +386,16 @@ public class ProcessTests
             Assert.True(At(23, 30) > 0);
             Assert.Equal(0, At(15, 30));
             Assert.Equal(0, At(65, 30));
+
+            // Kernel 1 leaves no pixel undefined.
+            Ui.Find<NumericUpDown>(form, "numericUpDown_kernelsize").Value = 1;
+            Ui.Click(form, "button1");
+            Assert.DoesNotContain(Form1.Result_Array, double.IsNaN);
+
+            // A ratio change drops the result with the frames, and leaves nothing to smooth.
+            Ui.Find<NumericUpDown>(form, "numericUpDown_RatioOfDiminish").Value = 2;
+            Ui.Click(form, "button1");
+            Assert.Empty(Form1.Result_Array);
         }
     }
 
