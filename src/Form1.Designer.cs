@@ -108,7 +108,7 @@ namespace AuraCapturer
             this.groupBox_Smoothing = new System.Windows.Forms.GroupBox();
             this.numericUpDown_kernelsize = new System.Windows.Forms.NumericUpDown();
             this.label_kernelsize = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.button_SmoothResult = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox_Image1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDown_RatioOfDiminish)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.trackBar_Blending_Result)).BeginInit();
@@ -1141,23 +1141,23 @@ namespace AuraCapturer
             this.label_kernelsize.TabIndex = 0;
             this.label_kernelsize.Text = "Kernel size:";
             // 
-            // button1
+            // button_SmoothResult
             // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.button1.Location = new System.Drawing.Point(724, 618);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(84, 28);
-            this.button1.TabIndex = 51;
-            this.button1.Text = "Smooth Result";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.button_SmoothResult.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.button_SmoothResult.Location = new System.Drawing.Point(724, 618);
+            this.button_SmoothResult.Name = "button_SmoothResult";
+            this.button_SmoothResult.Size = new System.Drawing.Size(84, 28);
+            this.button_SmoothResult.TabIndex = 51;
+            this.button_SmoothResult.Text = "Smooth Result";
+            this.button_SmoothResult.UseVisualStyleBackColor = true;
+            this.button_SmoothResult.Click += new System.EventHandler(this.button_SmoothResult_Click);
             // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(957, 655);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.button_SmoothResult);
             this.Controls.Add(this.tabControl_Theme);
             this.Controls.Add(this.button_ClearResult);
             this.Controls.Add(this.groupBox_Options);
@@ -1295,7 +1295,7 @@ namespace AuraCapturer
         private System.Windows.Forms.Label label_parameter_1;
         private System.Windows.Forms.NumericUpDown numericUpDown_parameter_1;
         private System.Windows.Forms.TabPage tabPage3;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button button_SmoothResult;
         private System.Windows.Forms.GroupBox groupBox_Smoothing;
         private System.Windows.Forms.Label label_kernelsize;
         private System.Windows.Forms.NumericUpDown numericUpDown_kernelsize;

@@ -342,7 +342,7 @@ namespace AuraCapturer
             Loader LoaderObj = new Loader();
             string filename = textBox_FileName.Text;
             LoaderObj.SetParameters(Width_Working, Height_Working, NumberOfFrames, filename);
-            LoaderObj.Dummy();
+            LoaderObj.Delay();
             LoaderObj.ShowDialog();
             NumberOfLoadedFrames = LoaderObj.GetNbOfLoadedFrames();
             // The loader may stop early. Zero frames means even one frame did not fit, and
@@ -1986,7 +1986,7 @@ namespace AuraCapturer
             SettingFileObj.SetKernelSize(kernelsize);
         }
         //---------------------------------------------------------------
-        private void button1_Click(object sender, EventArgs e)
+        private void button_SmoothResult_Click(object sender, EventArgs e)
         {
             // An empty Working_Array means nothing has been processed since start, and an empty
             // Result_Array that the frames were dropped; either way there is nothing to smooth.

@@ -57,7 +57,7 @@ namespace AuraCapturer
         }
 
 
-        public void Dummy()
+        public void Delay()
         {
             for (int i = 0; i < 100000; i++)
             {

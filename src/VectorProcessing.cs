@@ -157,7 +157,7 @@ namespace AuraCapturer
         {
         }
 
-        #region Signal operation grenious
+        #region Signal operations
 
         /// <summary>
         /// Samples for one pixel are ROIarea apart, one per frame: element firstindex + j *

@@ -378,7 +378,7 @@ public class ProcessTests
             double total = Form1.Result_Array.Sum();
             Assert.Equal(0, At(20, 30));
             Ui.Find<NumericUpDown>(form, "numericUpDown_kernelsize").Value = 5;
-            Ui.Click(form, "button1");
+            Ui.Click(form, "button_SmoothResult");
             // A flat region keeps its value, the box filter keeps the total, and the result
             // spreads past the ROI edge by less than the kernel.
             Assert.Equal(inside, At(40, 30), 9);
@@ -389,12 +389,12 @@ public class ProcessTests
 
             // Kernel 1 leaves no pixel undefined.
             Ui.Find<NumericUpDown>(form, "numericUpDown_kernelsize").Value = 1;
-            Ui.Click(form, "button1");
+            Ui.Click(form, "button_SmoothResult");
             Assert.DoesNotContain(Form1.Result_Array, double.IsNaN);
 
             // A ratio change drops the result with the frames, and leaves nothing to smooth.
             Ui.Find<NumericUpDown>(form, "numericUpDown_RatioOfDiminish").Value = 2;
-            Ui.Click(form, "button1");
+            Ui.Click(form, "button_SmoothResult");
             Assert.Empty(Form1.Result_Array);
         }
     }
