@@ -981,7 +981,7 @@ namespace AuraCapturer
             rect.Y = ROI_Centre.Y - ROISize / 2;
             rect.Width = rect.Height = ROISize;
             // Get the pixel values for all frames within the frame:
-            long size = (long)(ROISize) * (long)(ROISize) * (long)(LastFrame - FirstFrame + 1);
+            long size = (long)ROISize * ROISize * (LastFrame - FirstFrame + 1);
             // Zero the temporal buffer:
             for (int i = 0; i < size; i++)
             {
@@ -1190,18 +1190,18 @@ namespace AuraCapturer
                 // The colour sliders run 0..100 and are scaled by UPSCALING (3.0). A feature value
                 // of 1.0 at slider 85 gives 255, and higher products are capped at 255 further
                 // down.
-                double r0=    (double)trackBar_Color_R.Value*UPSCALING;
-                double g0=    (double)trackBar_Color_G.Value*UPSCALING;
-                double b0=    (double)trackBar_Color_B.Value*UPSCALING;
+                double r0=    trackBar_Color_R.Value*UPSCALING;
+                double g0=    trackBar_Color_G.Value*UPSCALING;
+                double b0=    trackBar_Color_B.Value*UPSCALING;
                 // The distance target is a percentage of half the working width. For example,
                 // slider 50 with Width_Working 320 gives 50 * 320 / 200 = 80 pixels from the
                 // person.
-                double r1=(double)trackBar_Distance_R.Value * (double)Width_Working/(200);
-                double g1=(double)trackBar_Distance_G.Value * (double)Width_Working/(200);
-                double b1=(double)trackBar_Distance_B.Value * (double)Width_Working/(200);
+                double r1=(double)trackBar_Distance_R.Value * Width_Working/200;
+                double g1=(double)trackBar_Distance_G.Value * Width_Working/200;
+                double b1=(double)trackBar_Distance_B.Value * Width_Working/200;
                 // Strength (20..100 on the slider) is the half-width, in pixels, of the band
                 // around each distance target in which a channel stays visible.
-                double d0=(double)trackBar_Strength.Value;
+                double d0=trackBar_Strength.Value;
 
                 bool bRedDistance =checkBox_Distance_R.Checked;
                 bool bGreenDistance =checkBox_Distance_G.Checked;
@@ -1556,7 +1556,7 @@ namespace AuraCapturer
             if (Result_Bitmap != null)
             {
                 // The blending slider runs 0..100 and becomes 0.0..1.0 alpha.
-                float Ratio = (float)trackBar_Blending_Result.Value / 100f;
+                float Ratio = trackBar_Blending_Result.Value / 100f;
         	    Size OutputSize = new Size(output_width, output_height);
                 Rectangle rDest;                  //  for new image,
                 rDest = new Rectangle(Point.Empty, OutputSize);    //  ..created to fit inside the rectDest.
@@ -1703,20 +1703,20 @@ namespace AuraCapturer
             // This mirrors PictureBox Zoom mode. The image is scaled by the smaller of the two
             // zoom factors and centred along the other axis. Example: a 160x120 image in a 579x514
             // box is limited by width, zoom 3.62, Y0 = (514 - 434) / 2 = 40.
-            double AspectRatioImage = (double) Current_bitmap.Width/(double) Current_bitmap.Height;
-            double AspectRatioWindow = (double) pictureBox_Image1.Width/(double)  pictureBox_Image1.Height;
+            double AspectRatioImage = (double) Current_bitmap.Width/Current_bitmap.Height;
+            double AspectRatioWindow = (double) pictureBox_Image1.Width/pictureBox_Image1.Height;
             double Zoom;
             double X0; 
             double Y0; 
             if (AspectRatioImage > AspectRatioWindow)
 	        {
-                Zoom = (double)  pictureBox_Image1.Width/(double) Current_bitmap.Width;
+                Zoom = (double)  pictureBox_Image1.Width/Current_bitmap.Width;
                 X0 = 0;
                 Y0 = ( pictureBox_Image1.Height - Zoom * Current_bitmap.Height) /2;
 	        }
             else
 	        {
-		        Zoom = (double)  pictureBox_Image1.Height/(double) Current_bitmap.Height;
+		        Zoom = (double)  pictureBox_Image1.Height/Current_bitmap.Height;
                 X0 = ( pictureBox_Image1.Width - Zoom * Current_bitmap.Width) /2;
                 Y0 = 0;
 	        }
@@ -1731,28 +1731,28 @@ namespace AuraCapturer
             Point ret = new Point();
             // This is the exact inverse of ImageToWindow, and it needs Current_bitmap to be
             // non-null. Both mouse handlers check this before calling.
-            double AspectRatioImage = (double) Current_bitmap.Width /(double) Current_bitmap.Height;
-            double AspectRatioWindow = (double) pictureBox_Image1.Width/(double)  pictureBox_Image1.Height;
+            double AspectRatioImage = (double) Current_bitmap.Width /Current_bitmap.Height;
+            double AspectRatioWindow = (double) pictureBox_Image1.Width/pictureBox_Image1.Height;
             double Zoom;
             double X0; 
             double Y0; 
             if (AspectRatioImage > AspectRatioWindow)
 	        {
-		        Zoom = (double)  pictureBox_Image1.Width/(double) Current_bitmap.Width;
+		        Zoom = (double)  pictureBox_Image1.Width/Current_bitmap.Width;
                 X0 = 0;
                 Y0 = ( pictureBox_Image1.Height - Zoom * Current_bitmap.Height) /2;
 	        }
             else
 	        {
-		        Zoom = (double)  pictureBox_Image1.Height/(double) Current_bitmap.Height;
+		        Zoom = (double)  pictureBox_Image1.Height/Current_bitmap.Height;
                 X0 = ( pictureBox_Image1.Width - Zoom * Current_bitmap.Width) /2;
                 Y0 = 0;
 	        }
             // The result can lie outside the image when the click is in the letterbox margin.
             // Later loops skip out-of-range pixels, so a ROI centred there is partly or wholly
             // ignored.
-            ret.X =(int)( ((double)pos.X - X0)/ Zoom  + +0.5);
-            ret.Y =(int)( ((double)pos.Y - Y0)/ Zoom  + +0.5);
+            ret.X =(int)( (pos.X - X0)/ Zoom  +0.5);
+            ret.Y =(int)( (pos.Y - Y0)/ Zoom  +0.5);
             return ret;
         }
         //--------------------------------------------------------------- 

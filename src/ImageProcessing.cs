@@ -150,7 +150,7 @@ namespace AuraCapturer
 
             for (x = 0; x < totalInBytes; x++)
             {
-                bmp[x] = (byte)0;
+                bmp[x] = 0;
             }
 
             Marshal.Copy(bmp, 0, ptr, totalInBytes);
@@ -375,14 +375,14 @@ namespace AuraCapturer
                 start = -1;
                 for (int x = 0; x < width - 1; x++)
                 {
-                    if (Distance_Array[x + y * width] == (double)255) // in mask
+                    if (Distance_Array[x + y * width] == 255) // in mask
                     {
-                        if (Distance_Array[x + 1 + y * width] != (double)255 && start != -1)
+                        if (Distance_Array[x + 1 + y * width] != 255 && start != -1)
                         {
                             // gap found, fill
                             double left = Distance_Array[start + y * width];
                             double right = Distance_Array[x + 1 + y * width];
-                            double length = (double)Math.Max(1, x + 1 - start);
+                            double length = Math.Max(1, x + 1 - start);
                             double step = (right - left) / length;
                             for (int x2 = start; x2 < x + 1; x2++)
                             {
@@ -640,7 +640,7 @@ namespace AuraCapturer
                         value2 = vector2[j];
                 }
 
-                if (bSide == true)
+                if (bSide)
                     vector[i] = value;
                 else
                     vector[i] = value2;
@@ -760,13 +760,13 @@ namespace AuraCapturer
                         hasLength = true;
                 }
 
-                if (hasLength == true)
+                if (hasLength)
                 {
                     dist = 0;
 
                     // A start pixel already inside the mask gives length 0. dif is then infinite,
                     // but the update loop does not run.
-                    dif = (double)255 / length;
+                    dif = 255.0 / length;
 
                     // do the update
                     for (int i = 0; i < length; i++)
@@ -819,11 +819,11 @@ namespace AuraCapturer
                         hasLength = false;
                 }
 
-                if (hasLength == true)
+                if (hasLength)
                 {
                     dist = 0;
 
-                    dif = (double)255 / length;
+                    dif = 255.0 / length;
 
                     // do the update
                     for (int i = 0; i < length; i++)
@@ -858,7 +858,7 @@ namespace AuraCapturer
             {
                 for (int x = 0; x < width; x++)
                 {
-                    if (Mask_Array[x + y * width] > (double)0)
+                    if (Mask_Array[x + y * width] > 0)
                     {
                         input_bmp.SetPixel(x, y, Color.Black);
                     }
@@ -915,7 +915,7 @@ namespace AuraCapturer
                 {
                     if (x < 0 || x >= width) continue;
                     if (Mask_Array.Length > 0 && Mask_Array[x + y * width] > 0) continue;
-                    double value_double = (double)bmp[comp * x + y * stride];
+                    double value_double = bmp[comp * x + y * stride];
                     int index_y = y - ROIrect.Y;
                     int index_x = x - ROIrect.X;
 

@@ -123,7 +123,7 @@ namespace AuraCapturer
                             {
                                 j3 = jpntr[j2];
 
-                                if (System.Math.Abs(j3 - n) > t)
+                                if (Math.Abs(j3 - n) > t)
                                 {
                                     distf = 0.0;
                                     // Stops summing once the squared distance reaches 1.0; such
@@ -135,7 +135,7 @@ namespace AuraCapturer
                                     }
                                     if (distf < 1.0)
                                     {
-                                        dists[nfound] = System.Math.Sqrt(distf);
+                                        dists[nfound] = Math.Sqrt(distf);
                                         founds[nfound++] = j3;
                                     }
                                 }
@@ -177,7 +177,7 @@ namespace AuraCapturer
                 Result += Working_Array[firstindex + (j * ROIarea)];
             }
 
-            Mean = Result / ((double)NbOfFrames);
+            Mean = Result / NbOfFrames;
 
             Mean += Add_param;
             Mean *= Mult_param;
@@ -203,7 +203,7 @@ namespace AuraCapturer
             }
 
             // Sample variance, dividing by N - 1; below two frames 0 is returned.
-            Result /= ((double)(NbOfFrames - 1));
+            Result /= NbOfFrames - 1;
 
             Result += Add_param;
             Result *= Mult_param;
@@ -227,7 +227,7 @@ namespace AuraCapturer
             // square root is already scaled, and the variance's clamp to 1 only cuts deviations
             // that the clamp below cuts anyway, for a shift of 0 or more. The shift is scaled to
             // match.
-            Result = System.Math.Sqrt(GetVariance(Working_Array, firstindex, ROIarea, NbOfFrames, 0.0, Mult_param * Mult_param));
+            Result = Math.Sqrt(GetVariance(Working_Array, firstindex, ROIarea, NbOfFrames, 0.0, Mult_param * Mult_param));
 
             Result += Add_param * Mult_param;
             if (Result < 0.0)
@@ -272,7 +272,7 @@ namespace AuraCapturer
                 k++;
             }
 
-            Result = (double)(k - 1);
+            Result = k - 1;
 
             Result += Add_param;
             Result *= Mult_param;
@@ -314,7 +314,7 @@ namespace AuraCapturer
                 }
             }
 
-            Result = (double)maxidx;
+            Result = maxidx;
 
             Result += Add_param;
             Result *= Mult_param;
@@ -359,7 +359,6 @@ namespace AuraCapturer
             double sum;
             int idx1, idx2;
             double vals;
-            int size;
 
             Result = 0.0;
             if (NbOfFrames < 2)
@@ -369,8 +368,6 @@ namespace AuraCapturer
             // gives 8.
             cells = NbOfFrames - embedding_dim + 1;
             sum = 0.0;
-
-            size = Working_Array.Length;
 
             for (int i = 0; i < cells - 1; i++)
                 for (int j = i + 1; j < cells; j++)
@@ -391,7 +388,7 @@ namespace AuraCapturer
                 }
 
             // Divides by the number of pairs, cells (cells - 1) / 2, or by 1 when there is none.
-            Result /= System.Math.Max(1.0, cells * (cells - 1.0) / 2.0);
+            Result /= Math.Max(1.0, cells * (cells - 1.0) / 2.0);
 
             Result += Add_param;
             Result *= Mult_param;
@@ -417,7 +414,6 @@ namespace AuraCapturer
             BOXSEARCH nn_search;
             double distance;
             double thresh;
-            double avg_false_nn;
             int max_neighbors;
             double temp_nn;
             
@@ -475,11 +471,7 @@ namespace AuraCapturer
             }
 
             // The result is the false-neighbour count divided by the frame count squared.
-            avg_false_nn = ((double)trial);
-            avg_false_nn = avg_false_nn / NbOfFrames;
-            avg_false_nn = avg_false_nn / NbOfFrames;
-
-            Result = avg_false_nn;
+            Result = (double)trial / NbOfFrames / NbOfFrames;
 
             return Result;
         }
@@ -550,7 +542,7 @@ namespace AuraCapturer
             // Returns -1 when no neighbours were found, so callers can tell this apart from a
             // fraction of 0.
             if (nume > 0)
-                Result = ((double)trial)/((double)nume);
+                Result = (double)trial / nume;
             else
                 Result = -1;
 
