@@ -88,9 +88,7 @@ namespace AuraCapturer
                 bmpGraphics = Graphics.FromImage(bmp);
 
                 // step is declared on IWMPControls2, not on the base controls interface.
-                WMPLib.IWMPControls2 control = (IWMPControls2)axWindowsMediaPlayer1.Ctlcontrols;
-
-                double encodedframerate = axWindowsMediaPlayer1.network.encodedFrameRate;
+                IWMPControls2 control = (IWMPControls2)axWindowsMediaPlayer1.Ctlcontrols;
 
                 Size s = new Size(axWindowsMediaPlayer1.Width, axWindowsMediaPlayer1.Height);
 
@@ -118,8 +116,7 @@ namespace AuraCapturer
                         axWindowsMediaPlayer1.PointToScreen(new Point(0, 0)).Y, 0, 0, s);
 
                     IP.ConvertToGrayscale(bmp);
-                    string num = "";
-                    num = Convert.ToString(i);
+                    string num = Convert.ToString(i);
                     // Frame numbers are padded to four digits, so frame 7 becomes a_tmp_0007.png.
                     // Files go to the current working directory.
                     while (num.Length < 4)

@@ -1,9 +1,8 @@
 // Stand-in for the Windows Media Player ActiveX control (the COM libraries AxWMPLib and WMPLib),
 // which exists only on Windows. It holds only what Loader uses. It shows the real frames of the
 // movie in URL: Debian's ffmpeg decodes them to raw frames at the control's client size, read
-// from a pipe, and ffprobe gives the frame rate. The player never runs on its own: it shows the
-// frame at currentPosition, and step(n) moves n frames on; at the end of the movie it stays on the
-// last frame. As windowless video does, a new frame only invalidates the control, and it shows
+// from a pipe. The player never runs on its own: it shows the frame at currentPosition, and
+// step(n) moves n frames on; at the end of the movie it stays on the last frame. As windowless video does, a new frame only invalidates the control, and it shows
 // when the window next paints.
 using System;
 using System.ComponentModel;
@@ -19,18 +18,13 @@ namespace WMPLib
 {
     public interface IWMPControls
     {
-        double currentPosition { get; set; }
+        double currentPosition { set; }
         void pause();
     }
 
     public interface IWMPControls2 : IWMPControls
     {
         void step(int lStep);
-    }
-
-    public interface IWMPNetwork
-    {
-        int encodedFrameRate { get; }
     }
 }
 
@@ -42,8 +36,6 @@ namespace AxWMPLib
         private Process decoder;
         private Size frameSize;
         private Bitmap frame;
-        private double position;
-        private int frameRate;
         private readonly PlayerControls controls;
 
         public AxWindowsMediaPlayer()
@@ -56,7 +48,6 @@ namespace AxWMPLib
         public string uiMode { get; set; }
         public bool windowlessVideo { get; set; }
         public WMPLib.IWMPControls Ctlcontrols { get { return controls; } }
-        public WMPLib.IWMPNetwork network { get { return controls; } }
 
         public string URL
         {
@@ -64,7 +55,6 @@ namespace AxWMPLib
             set
             {
                 url = value;
-                frameRate = ReadFrameRate(url);
                 Seek(0);
             }
         }
@@ -76,7 +66,6 @@ namespace AxWMPLib
         private void Seek(double seconds)
         {
             StopDecoder();
-            position = seconds;
             frameSize = ClientSize;
             ProcessStartInfo info = new ProcessStartInfo("ffmpeg", string.Format(CultureInfo.InvariantCulture,
                 "-nostdin -v error -ss {0} -i \"{1}\" -f rawvideo -pix_fmt bgr24 -s {2}x{3} -",
@@ -122,28 +111,8 @@ namespace AxWMPLib
             {
                 if (!ReadFrame())
                     break;
-                if (frameRate > 0)
-                    position += 1.0 / frameRate;
             }
             Invalidate();
-        }
-
-        private static int ReadFrameRate(string file)
-        {
-            ProcessStartInfo info = new ProcessStartInfo("ffprobe",
-                "-v error -select_streams v:0 -show_entries stream=avg_frame_rate -of default=nw=1:nk=1 \"" + file + "\"");
-            info.UseShellExecute = false;
-            info.RedirectStandardOutput = true;
-            using (Process probe = Process.Start(info))
-            {
-                string[] rate = probe.StandardOutput.ReadToEnd().Trim().Split('/');
-                probe.WaitForExit();
-                double num, den;
-                if (rate.Length == 2 && double.TryParse(rate[0], NumberStyles.Float, CultureInfo.InvariantCulture, out num)
-                    && double.TryParse(rate[1], NumberStyles.Float, CultureInfo.InvariantCulture, out den) && den > 0)
-                    return (int)Math.Round(num / den);
-                return 0;
-            }
         }
 
         private void StopDecoder()
@@ -181,7 +150,7 @@ namespace AxWMPLib
             base.Dispose(disposing);
         }
 
-        private class PlayerControls : WMPLib.IWMPControls2, WMPLib.IWMPNetwork
+        private class PlayerControls : WMPLib.IWMPControls2
         {
             private readonly AxWindowsMediaPlayer player;
 
@@ -192,7 +161,6 @@ namespace AxWMPLib
 
             public double currentPosition
             {
-                get { return player.position; }
                 set { player.Seek(value); }
             }
 
@@ -203,11 +171,6 @@ namespace AxWMPLib
             public void step(int lStep)
             {
                 player.Step(lStep);
-            }
-
-            public int encodedFrameRate
-            {
-                get { return player.frameRate; }
             }
         }
     }
