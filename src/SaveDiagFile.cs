@@ -52,9 +52,7 @@ namespace AuraCapturer
 
         public void SetImageFileName(string imagefilename)
         {
-            String DestText;
-            DestText = imagefilename;
-            WritePrivateProfileString("General", "Image File Name", DestText, ProfileFileName);
+            WritePrivateProfileString("General", "Image File Name", imagefilename, ProfileFileName);
         }
 
         public void SetOriginalImageSize(int width, int height)
@@ -121,7 +119,7 @@ namespace AuraCapturer
         }
 
         /// <summary>
-        /// Writes one pixel's values over time as a comma-separated list. Samples are indexedstep
+        /// Writes one pixel's values over time as a comma-separated list. Samples are indexstep
         /// apart, e.g. firstindex 3, step 100, three frames read elements 3, 103 and 203.
         /// </summary>
         public void SetPixelVector(double[] pixels, int nbofprocessedframes, int firstindex, int indexstep)
