@@ -47,12 +47,13 @@ namespace AuraCapturer
             for (int len = 2; len <= N; len <<= 1)
             {
                 double angle = sign * 2.0 * Math.PI / len;
-                for (int start = 0; start < N; start += len)
+                for (int k = 0; k < len / 2; k++)
                 {
-                    for (int k = 0; k < len / 2; k++)
+                    // One twiddle factor serves the k-th butterfly of every block of len points.
+                    double wRe = Math.Cos(angle * k);
+                    double wIm = Math.Sin(angle * k);
+                    for (int start = 0; start < N; start += len)
                     {
-                        double wRe = Math.Cos(angle * k);
-                        double wIm = Math.Sin(angle * k);
                         int a = start + k;
                         int b = a + len / 2;
                         double tRe = xRe[b] * wRe - xIm[b] * wIm;
