@@ -382,7 +382,7 @@ namespace AuraCapturer
                             // gap found, fill
                             double left = Distance_Array[start + y * width];
                             double right = Distance_Array[x + 1 + y * width];
-                            double length = Math.Max(1, x + 1 - start);
+                            double length = x + 1 - start;
                             double step = (right - left) / length;
                             for (int x2 = start; x2 < x + 1; x2++)
                             {
