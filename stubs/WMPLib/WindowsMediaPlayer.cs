@@ -2,8 +2,8 @@
 // which exists only on Windows. It holds only what Loader uses. It shows the real frames of the
 // movie in URL: Debian's ffmpeg decodes them to raw frames at the control's client size, read
 // from a pipe. The player never runs on its own: it shows the frame at currentPosition, and
-// step(n) moves n frames on; at the end of the movie it stays on the last frame. As windowless video does, a new frame only invalidates the control, and it shows
-// when the window next paints.
+// step(n) moves n frames on; at the end of the movie it stays on the last frame. As windowless
+// video does, a new frame only invalidates the control, and it shows when the window next paints.
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
